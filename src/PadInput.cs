@@ -147,3 +147,10 @@ internal sealed class PadInput
         return null;
     }
 }
+
+/// <summary>One navigation command a frame. Up to Right are cast from Read's direction, so they stay 1 to 4.</summary>
+internal enum Cmd
+{
+    None, Up = 1, Down = 2, Left = 3, Right = 4,
+    PageUp, PageDown, Home, End, TabLeft, TabRight, Next, Prev, Activate, Ten, Fill, Back,
+}

@@ -8,6 +8,23 @@ using UnityEngine;
 
 namespace CalviRio.PlanetCrafterSpawn
 {
+    /// <summary>What the panel asks of the plug-in that hosts it: its settings, the controller chord and the
+    /// spawns themselves.</summary>
+    internal interface IPanelHost
+    {
+        bool Busy { get; }
+        string KeyLabel { get; }
+        string PadLabel(bool playStation);
+        bool ChordHeld();
+        float TextSize { get; }
+        int LastAmount { get; set; }
+        string LastId { get; }
+        string GameBuild { get; }
+        IList<string> Recent { get; }
+        void Spawn(ItemEntry item, Inventory backpack, int amount, bool fill);
+        void SpawnSet(List<ItemEntry> items, Inventory backpack);
+    }
+
     /// <summary>The spawn panel: a search box, a grid of things, an amount and a button. One of these
     /// for the whole flow, so opening it while it is open changes nothing.</summary>
     internal sealed class Panel
