@@ -68,6 +68,8 @@ namespace CalviRio.PlanetCrafterSpawn.Example
             WorldObjectsIdHandler.MarkFromScene(scenery.GetId());
 
             planet.LoadPlanet(new PlanetData());
+            // On foot the game keeps the cursor locked for looking about.
+            CursorStateManager.SetLockCursorStatus(true);
         }
 
         public void Leave()

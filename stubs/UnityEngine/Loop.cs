@@ -22,10 +22,12 @@ namespace UnityEngine
             Time.realtimeSinceStartup += FrameSeconds;
             Time.unscaledTime += FrameSeconds;
             InputSystem.InputSystem.Update();
+            // As in Unity, a coroutine started during this frame's Updates waits for the next frame.
+            Coroutine[] waiting = coroutines.ToArray();
             behaviours.RemoveAll(b => !b);
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (b) Send(b, "Update");
-            foreach (Coroutine c in coroutines.ToArray())
+            foreach (Coroutine c in waiting)
                 if (!c.owner || !Step(c)) coroutines.Remove(c);
             GUI.RunPasses(() =>
             {
