@@ -46,9 +46,7 @@ namespace UnityEngine.InputSystem
         }
 
         // Stand-in for Unity's AddBinding extension: one more binding.
-        public void AddBinding(string path) { AddBinding(new InputBinding { path = path }); }
-        // Host: a binding with its fields set, e.g. a composite.
-        public void AddBinding(InputBinding binding) { list.Add(binding); }
+        public void AddBinding(string path) { list.Add(new InputBinding { path = path }); }
 
         public void Enable() { enabled = true; }
         public void Disable() { enabled = false; }

@@ -122,10 +122,6 @@ namespace UnityEngine.InputSystem
         public ButtonControl rightShoulder => Button("rightShoulder");
         public ButtonControl leftTrigger => Button("leftTrigger");
         public ButtonControl rightTrigger => Button("rightTrigger");
-        public ButtonControl startButton => Button("start");
-        public ButtonControl selectButton => Button("select");
-        public ButtonControl leftStickButton => Button("leftStickPress");
-        public ButtonControl rightStickButton => Button("rightStickPress");
 
         private ButtonControl Button(string n) { return (ButtonControl)TryGetChildControl(n); }
 

@@ -9,7 +9,7 @@ namespace SpaceCraft
     {
         public enum WorldUnitType { Null, Energy, Oxygen, Pressure, Plants, Heat, Animals, Insects, Purification }
 
-        public enum ItemCategory { None, Fuse, Natural, Recyclable, Tool }
+        public enum ItemCategory { None, Fuse, Natural, Recyclable }
 
         public enum ItemSubCategory
         {
@@ -19,7 +19,7 @@ namespace SpaceCraft
 
         public enum UsableType { None, Eatable, Drinkable, Breathable, Toxic }
 
-        public enum EquipableType { None, Tool, Skin }
+        public enum EquipableType { None, Skin }
 
         public enum GroupCategory { Misc, Machines, Storage, Furnitures }
 

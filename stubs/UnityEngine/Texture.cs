@@ -37,11 +37,7 @@ namespace UnityEngine
         // Rows run bottom up, as in Unity.
         public void SetPixel(int x, int y, Color c) { pixels[y * width + x] = c; }
 
-        public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
-
         public void SetPixels(Color[] colors) { Array.Copy(colors, pixels, pixels.Length); }
-
-        public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 
         // Unity uploads the pixels to the graphics card here; there is none.
         public void Apply() { }
