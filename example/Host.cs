@@ -33,7 +33,7 @@ namespace CalviRio.PlanetCrafterSpawn.Example
             for (int i = 0; i < Math.Max(1, n); i++) EngineLoop.Frame();
         }
 
-        /// <summary>Runs one command; each runs at least one frame.</summary>
+        /// <summary>Runs one command; each that acts runs at least one frame.</summary>
         public void Run(string line)
         {
             string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
@@ -51,9 +51,17 @@ namespace CalviRio.PlanetCrafterSpawn.Example
                     World = null;
                     Frames(1);
                     break;
-                case "frames": Frames(int.Parse(rest, CultureInfo.InvariantCulture)); break;
+                case "frames":
+                    if (int.TryParse(rest, NumberStyles.Integer, CultureInfo.InvariantCulture, out int n)) Frames(n);
+                    else Console.WriteLine("Not a number of frames: " + rest + ".");
+                    break;
                 case "key": Key(rest); break;
                 case "pad": Pad(rest.Split('+')); break;
+                case "stick": Stick(rest); break;
+                case "gamepad":
+                    Gamepad.layout = rest;
+                    Frames(1);
+                    break;
                 case "type":
                     foreach (char c in rest)
                     {
@@ -64,8 +72,12 @@ namespace CalviRio.PlanetCrafterSpawn.Example
                 case "click": Click(rest, 1); break;
                 case "dclick": Click(rest, 2); break;
                 case "scroll":
-                    Event.Queue(new Event { type = EventType.ScrollWheel, mousePosition = pointer,
-                        delta = new Vector2(0f, float.Parse(rest, CultureInfo.InvariantCulture)) });
+                    if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float turn))
+                    {
+                        Console.WriteLine("Not a wheel turn: " + rest + ".");
+                        break;
+                    }
+                    Event.Queue(new Event { type = EventType.ScrollWheel, mousePosition = pointer, delta = new Vector2(0f, turn) });
                     Frames(1);
                     break;
                 case "lang":
@@ -75,7 +87,12 @@ namespace CalviRio.PlanetCrafterSpawn.Example
                 case "window":
                     if (World == null) Console.WriteLine("No world loaded.");
                     else if (rest == "none") World.Windows.CloseUi();
-                    else World.Windows.OpenUi((DataConfig.UiType)Enum.Parse(typeof(DataConfig.UiType), rest, true));
+                    else if (Enum.TryParse(rest, true, out DataConfig.UiType ui)) World.Windows.OpenUi(ui);
+                    else
+                    {
+                        Console.WriteLine("No window " + rest + ".");
+                        break;
+                    }
                     Frames(1);
                     break;
                 case "set": Set(rest); break;
@@ -95,7 +112,7 @@ namespace CalviRio.PlanetCrafterSpawn.Example
             }
         }
 
-        // A key by its Input System name, pressed for one frame, and the same key as IMGUI sees it.
+        // A key by its Input System name, and the same key as IMGUI sees it; the text field reads only Backspace.
         private void Key(string name)
         {
             if (!(Keyboard.TryGetChildControl(name) is ButtonControl key))
@@ -103,15 +120,13 @@ namespace CalviRio.PlanetCrafterSpawn.Example
                 Console.WriteLine("No key " + name + ".");
                 return;
             }
-            KeyCode code = name == "enter" ? KeyCode.Return : name == "numpadEnter" ? KeyCode.KeypadEnter
-                : Enum.TryParse(name, true, out KeyCode parsed) ? parsed : KeyCode.None;
             char character = name == "space" ? ' ' : name.Length == 1 ? name[0] : '\0';
-            InputSystem.Tap(key);
-            Event.Queue(new Event { type = EventType.KeyDown, keyCode = code, character = character });
-            Frames(1);
+            Event.Queue(new Event { type = EventType.KeyDown, keyCode = name == "backspace" ? KeyCode.Backspace : KeyCode.None,
+                character = character });
+            Press(key);
         }
 
-        // Gamepad controls pressed together for one frame.
+        // Gamepad controls pressed together.
         private void Pad(string[] names)
         {
             List<ButtonControl> buttons = new List<ButtonControl>();
@@ -120,7 +135,27 @@ namespace CalviRio.PlanetCrafterSpawn.Example
                 if (Gamepad.TryGetChildControl(name.Trim()) is ButtonControl b) buttons.Add(b);
                 else Console.WriteLine("No controller button " + name.Trim() + ".");
             }
-            InputSystem.Tap(buttons.ToArray());
+            Press(buttons.ToArray());
+        }
+
+        // As a real press: down for one frame, then up for one, so two presses in a row count twice.
+        private void Press(params ButtonControl[] buttons)
+        {
+            InputSystem.Tap(buttons);
+            Frames(2);
+        }
+
+        // The left stick held at X, Y (each -1 to 1) until the next stick command; 0 0 lets go.
+        private void Stick(string xy)
+        {
+            string[] parts = xy.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length != 2 || !float.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
+                || !float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y))
+            {
+                Console.WriteLine("The stick takes X Y, each -1 to 1.");
+                return;
+            }
+            Gamepad.leftStick.Set(new Vector2(x, y));
             Frames(1);
         }
 
@@ -145,10 +180,9 @@ namespace CalviRio.PlanetCrafterSpawn.Example
             }
             // The Input System counts from the bottom of the screen, IMGUI from the top.
             Mouse.position.Set(new Vector2(pointer.x, Screen.height - pointer.y));
-            InputSystem.Tap(Mouse.leftButton);
             Event.Queue(new Event { type = EventType.MouseDown, mousePosition = pointer, button = 0, clickCount = clicks });
             Event.Queue(new Event { type = EventType.MouseUp, mousePosition = pointer, button = 0, clickCount = clicks });
-            Frames(1);
+            Press(Mouse.leftButton);
         }
 
         // A setting changed while the game runs, as a settings window would.

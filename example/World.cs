@@ -7,8 +7,8 @@ using UnityEngine.InputSystem;
 namespace CalviRio.PlanetCrafterSpawn.Example
 {
     /// <summary>A small world on the stand-ins, as the game would have it once a save is loaded: its managers, a
-    /// player with a 30-slot backpack, the game's input actions, its texts in English and French, and about fifteen
-    /// groups that reach every branch of the plug-in's catalogue and item info.</summary>
+    /// player with a 30-slot backpack, the game's input actions, its texts in English and French, and 18 groups
+    /// (10 items, 8 buildings) that reach every branch of the plug-in's catalogue and item info.</summary>
     public sealed class World
     {
         public const int BackpackSize = 30;

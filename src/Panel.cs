@@ -192,6 +192,9 @@ namespace CalviRio.PlanetCrafterSpawn
             // The chord that opened this is still held on a pad, so its tab action does nothing
             // until it lets go: it is what opened the panel, not one more tab along.
             ignoreTabs = viaPad;
+            // The press that opened the panel is the input touched last, so this frame is read once
+            // for the hints to follow it; its command is dropped.
+            input.Read(true);
             ownedStale = true;
             Refresh();
             // A reopened panel selects the last thing spawned, if it is still listed, and

@@ -64,11 +64,10 @@ namespace CalviRio.PlanetCrafterSpawn
             return new Color(((rgb >> 16) & 0xFF) / 255f, ((rgb >> 8) & 0xFF) / 255f, (rgb & 0xFF) / 255f);
         }
 
-        /// <summary>That many pixels at the current scale; a positive size never rounds away to nothing.</summary>
+        /// <summary>That many pixels at the current scale.</summary>
         public int Px(int n)
         {
-            int px = Mathf.RoundToInt(n * S);
-            return n > 0 ? Mathf.Max(1, px) : px;
+            return Mathf.RoundToInt(n * S);
         }
 
         /// <summary>Sets the scale from the TextSize percent. Styles are rebuilt only when it changes, since

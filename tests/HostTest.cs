@@ -58,9 +58,16 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             InputSystem.RemoveDevice(Host.Keyboard);
             InputSystem.RemoveDevice(Host.Gamepad);
             InputSystem.RemoveDevice(Host.Mouse);
+            // The next test starts from English and a focused game.
+            Localization.SetLanguage("english");
+            Application.isFocused = true;
             Console.SetOut(console);
             Environment.CurrentDirectory = wasFolder;
             Directory.Delete(folder, true);
+            // What the engine caught from a frame's Update, OnGUI or coroutines fails the test.
+            Exception[] thrown = EngineLoop.Errors.ToArray();
+            EngineLoop.Errors.Clear();
+            Assert.Empty(thrown);
         }
     }
 }

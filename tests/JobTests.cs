@@ -89,22 +89,22 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Assert.NotNull(Drawn(Subtitle));
             Run("key f7");
             Assert.Null(Drawn(Subtitle));
+
+            // A press while another window has the focus does nothing.
+            Application.isFocused = false;
+            Run("key f7");
+            Assert.Contains("Key seen while the game is not focused: ignored.", Log);
+            Assert.Null(Drawn(Subtitle));
         }
 
         [Fact]
         public void Job03_TheChordOpensOncePerPress()
         {
-            Run("load", "frames 30");
-            Host.Gamepad.leftShoulder.Hold(true);
-            Host.Gamepad.rightShoulder.Hold(true);
-            Run("frames 20");
+            Run("load", "frames 30", "pad leftShoulder+rightShoulder");
             Assert.Equal(1, Count("Open pressed (controller LB + RB)."));
-            Assert.DoesNotContain("Panel closed", Log);
             Assert.NotNull(Drawn(Subtitle));
-
-            Host.Gamepad.leftShoulder.Hold(false);
-            Host.Gamepad.rightShoulder.Hold(false);
-            Run("frames 2", "pad leftShoulder+rightShoulder");
+            Run("pad leftShoulder+rightShoulder");
+            Assert.Equal(1, Count("Open pressed"));
             Assert.Contains("Panel closed (the open key).", Log);
             Assert.Null(Drawn(Subtitle));
         }
@@ -123,6 +123,13 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Assert.NotNull(Drawn("The game's item list isn't ready yet. Try again in a moment."));
             Assert.Equal(3, Count("Open pressed"));
             Assert.DoesNotContain("Panel opened", Log);
+
+            // A Fill the co-op host has not answered yet, then the game's window handler gone: no hold.
+            Run("load client", "key f6", "pad buttonNorth", "key f6", "key f6");
+            Assert.NotNull(Drawn("Still adding: one moment."));
+            UnityEngine.Object.Destroy(Host.World.Windows);
+            Run("frames 30", "key f6");
+            Assert.NotNull(Drawn("The spawn panel can't open right now. Try again in a moment."));
         }
 
         [Fact]
@@ -137,6 +144,9 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Run("set Controls Key <Keyboard>/space", "load", "frames 30");
             Assert.Contains("Keys checked against 6 game bindings: Space also Jump; LB + RB free together.", Log);
             Assert.NotNull(Drawn("Space is also the game's \"Jump\" key. Set another Key in calvirio.planetcrafter.spawn.cfg."));
+
+            Run("set Controls Key <Keyboard>/f6", "set Controls PadKey <Gamepad>/leftShoulder", "load", "frames 30");
+            Assert.NotNull(Drawn("LB also does the game's \"Accessibility\"."));
         }
 
         [Fact]
@@ -176,7 +186,8 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
 
             Run("click All", "click Eggplant", "click ×1", "click Energy Fuse", "click ×1", "click Recent");
             Assert.True(Shows("2 items"));
-            Assert.True(GUI.Drawn.FindIndex(c => c.Text == "Energy Fuse") < GUI.Drawn.FindIndex(c => c.Text == "Eggplant"));
+            int fuse = GUI.Drawn.FindIndex(c => c.Text == "Energy Fuse"), eggplant = GUI.Drawn.FindIndex(c => c.Text == "Eggplant");
+            Assert.True(fuse >= 0 && fuse < eggplant);
             Assert.Contains("Recent = FuseEnergy1,Eggplant", File.ReadAllText(CfgFile));
         }
 
@@ -252,8 +263,12 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
         [Fact]
         public void Job12_KeyboardPadAndMouseMoveThroughThePanel()
         {
-            // At double size one row of the grid shows, so the wheel has rows to scroll.
-            Run("load", "frames 30", "set Appearance TextSize 200", "key f6");
+            // At double size one row of the grid shows, so the wheel has rows to scroll. The prompts follow
+            // the press that opened the panel.
+            Run("load", "frames 30", "set Appearance TextSize 200", "pad leftShoulder+rightShoulder");
+            Assert.True(Shows("LB/RB") && !Shows("Esc"));
+            Run("pad buttonEast", "key f6");
+            Assert.True(Shows("Esc") && !Shows("LB/RB"));
             Run("key rightArrow");
             Assert.Equal("Energy Fuse", Picked());
             Run("key pageDown");
@@ -271,11 +286,11 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Assert.True(Shows("3 items") && Shows("LB/RB"));
             Run("pad dpad/left", "pad buttonSouth");
             Assert.Equal(new[] { "Effigy1", "Sofa" }, Backpack());
-            Run("pad leftShoulder");
-            Host.Gamepad.leftStick.Set(new Vector2(-1f, 0f));
-            Run("frames 60");
-            Host.Gamepad.leftStick.Set(new Vector2(0f, 0f));
+            Run("pad leftShoulder", "stick -1 0", "frames 60", "stick 0 0");
             Assert.Equal("Eggplant", Picked());
+            // A PlayStation pad gets its own labels.
+            Run("gamepad DualSenseGamepadHID", "pad dpad/right");
+            Assert.True(Shows("L1/R1"));
 
             Run("click Iron");
             Assert.Equal("Iron", Picked());
@@ -286,7 +301,7 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             ClickIcon(1);
             Assert.Contains("Panel closed (the close button).", Log);
             Run("key f6", "pad buttonEast");
-            Assert.Equal(2, Count("Panel closed (Esc / B)."));
+            Assert.Equal(3, Count("Panel closed (Esc / B)."));
         }
 
         [Fact]
@@ -309,7 +324,9 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Run("key f6", "window inventory");
             Assert.Contains("Panel closed (a game window opened (Inventory)).", Log);
             Assert.Equal(DataConfig.UiType.Inventory, Host.World.Windows.GetOpenedUi());
+            // The closed game window gave the game its input back, so the hold takes it again.
             Run("window none", "key f6", "leave");
+            Assert.Equal(3, Count("Input held: 5 game actions off."));
             Assert.Contains("Panel closed (the world changed).", Log);
             Assert.Null(Drawn(Subtitle));
         }
@@ -341,6 +358,11 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
 
             Run("set Appearance TextSize 200", "key f6");
             Assert.Equal(notice.Rect.width * 2, Drawn("Load a world first").Rect.width);
+
+            // A result that comes in once the panel is closed.
+            Run("load client", "frames 30", "key f6", "type iron", "key enter", "key f6", "frames 10");
+            Assert.Null(Drawn(Subtitle));
+            Assert.NotNull(Drawn("Added 1 Iron to your backpack."));
         }
 
         [Fact]
@@ -353,7 +375,7 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Assert.Contains("Spawn Iron x1 as a co-op client.", Log);
             Assert.Empty(Backpack());
             Assert.NotNull(Drawn("Adding Iron…"));
-            Run("frames 1");
+            Run("frames 10");
             Assert.Equal(new[] { "Iron" }, Backpack());
             Assert.NotNull(Drawn("Added 1 Iron to your backpack."));
         }

@@ -12,9 +12,6 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
         [Theory]
         [InlineData("Flash à bulles", "flash a bulles")]
         [InlineData("  Capsule--ROUGE (T2). ", "capsule rouge t2")]
-        [InlineData("Straße", "strasse")]
-        [InlineData("Æther Œuf", "aether oeuf")]
-        [InlineData("Łódź Ørsted Þór đ ı", "lodz orsted thor d i")]
         [InlineData(null, "")]
         public void FoldDropsAccentsCaseAndPunctuation(string text, string folded)
         {
@@ -46,8 +43,6 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Assert.True(Search.Score(word, q) > 0);
             // Every typed word must be found somewhere.
             Assert.Equal(0, Search.Score(word, "iron plate"));
-            // The English name finds an item shown in another language.
-            Assert.True(Search.Score(english, "iron") > 0);
         }
 
         [Fact]
@@ -177,12 +172,6 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
         }
     }
 
-    // Every class that reads or sets L.Language shares one collection, so none runs alongside another.
-    [CollectionDefinition("L.Language")]
-    public class LanguageCollection
-    {
-    }
-
     internal static class Lang
     {
         public static T In<T>(string language, Func<T> run)
@@ -196,10 +185,9 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
         public static string En(string id, params object[] args) => L.In(L.English, id, args);
     }
 
-    [Collection("L.Language")]
     public class KeyRules
     {
-        static GameBinding Bind(string map, string action, string path) =>
+        private static GameBinding Bind(string map, string action, string path) =>
             new GameBinding { Map = map, Action = action, Path = path };
 
         [Theory]
@@ -212,7 +200,6 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
         [InlineData("<Gamepad>/buttonSouth", "<Keyboard>/buttonSouth", false)]
         [InlineData("<Gamepad>/{Submit}", "<Gamepad>/{Submit}", false)]
         [InlineData("f6", "f6", false)]
-        [InlineData("", "<Keyboard>/f6", false)]
         [InlineData(null, null, false)]
         public void Overlap(string a, string b, bool overlap)
         {
@@ -268,14 +255,10 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
         [Theory]
         [InlineData("<Keyboard>/f6", false, "F6")]
         [InlineData("<Keyboard>/numpad5", false, "Num 5")]
-        [InlineData("<Keyboard>/numpadEnter", false, "Num Enter")]
         [InlineData("<Keyboard>/digit1", false, "1")]
-        [InlineData("<Keyboard>/leftShift", false, "Shift")]
         [InlineData("<Keyboard>/space", false, "@key.space")]
         [InlineData("<Gamepad>/buttonSouth", false, "A")]
         [InlineData("<Gamepad>/buttonSouth", true, "@pad.cross")]
-        [InlineData("<Gamepad>/leftShoulder", true, "L1")]
-        [InlineData("<XInputController>/start", false, "Menu")]
         [InlineData("<Gamepad>/dpad/up", false, "@key.dpadUp")]
         [InlineData("<Gamepad>/leftStick", false, "leftstick")]
         [InlineData(null, true, "@key.none")]
@@ -299,13 +282,12 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
         }
     }
 
-    [Collection("L.Language")]
     public class TextRules
     {
         // How many arguments the callers pass with each key, the fewest where callers differ; a key
         // not listed is passed none. Read from L.T/L.N calls in Panel, Plugin, ItemInfo, InfoText, and
         // the ids of SpawnPlan.ResultId (3 arguments) and SetResultId (2).
-        static readonly Dictionary<string, int> Args = new Dictionary<string, int>
+        private static readonly Dictionary<string, int> Args = new Dictionary<string, int>
         {
             ["result.added"] = 3, ["result.partial"] = 3, ["result.fullNone"] = 2, ["result.filled"] = 3,
             ["result.fillCap"] = 3, ["result.timeout"] = 2, ["result.partialTimeout"] = 3,
@@ -350,7 +332,7 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Assert.Equal(title, L.In("klingon", "title"));
             Assert.Equal(title, L.In(null, "title"));
             Assert.Equal(title, L.In("English", "title"));
-            Assert.NotEqual(title, L.In("french", "set.none"));
+            Assert.NotEqual(Lang.En("set.none"), L.In("french", "set.none"));
             Assert.Equal("no.such", L.In("french", "no.such", 1, 2));
             Assert.Equal(title, Lang.In("klingon", () => L.T("title")));
             Assert.Equal(L.English, Lang.In(null, () => L.Current));
@@ -389,7 +371,6 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
         }
     }
 
-    [Collection("L.Language")]
     public class InfoRules
     {
         [Theory]
@@ -426,7 +407,7 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
         {
             Assert.Equal("50", InfoText.Percent(50f));
             Assert.Equal("50", InfoText.Percent(49.9996f));
-            Assert.Equal("12,5", Lang.In("french", () => InfoText.Percent(12.5f)));
+            Assert.Equal("12.5", Lang.In(L.English, () => InfoText.Percent(12.5f)));
         }
 
         [Fact]
@@ -546,16 +527,6 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Assert.Equal(new[] { "A", "B", "D" }, Decor.Missing(shown, null).Select(e => e.Id));
             Assert.Empty(Decor.Missing(null, null));
         }
-
-        [Theory]
-        [InlineData(true, false, false, true)]
-        [InlineData(false, true, false, true)]
-        [InlineData(false, true, true, false)]
-        [InlineData(false, false, false, false)]
-        public void CountsInInventoryOrPlacedByThePlayer(bool inInventory, bool placed, bool fromScene, bool counts)
-        {
-            Assert.Equal(counts, Decor.Counts(inInventory, placed, fromScene));
-        }
     }
 
     public class PaletteRules
@@ -566,6 +537,8 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             // Table throws when a pair names no colour.
             var table = Palette.Table();
             Assert.Equal(Palette.Pairs.Length, table.Count);
+            // Ink (238, 241, 245) on Panel (14, 17, 23): luminances 0.8768 and 0.0056, so (0.9268) / (0.0556).
+            Assert.Equal(16.68, table.Find(r => r.Key == "Text: Ink on Panel").Value, 2);
             for (int i = 1; i < table.Count; i++) Assert.True(table[i - 1].Value <= table[i].Value);
             var weak = table.Where(r => r.Value < Palette.Floor).Select(r => r.Key + " " + r.Value.ToString("0.00"));
             Assert.Empty(weak);

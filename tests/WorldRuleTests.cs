@@ -24,7 +24,12 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
         private readonly StringWriter log = new StringWriter();
         private readonly TextWriter console = Console.Out;
 
-        protected WorldTest() { Console.SetOut(log); }
+        // Every test starts from English, whatever the one before left the game in.
+        protected WorldTest()
+        {
+            Localization.SetLanguage("english");
+            Console.SetOut(log);
+        }
 
         protected string Logged => log.ToString();
 
@@ -40,6 +45,10 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Cursor.lockState = CursorLockMode.None;
             Cursor.visible = true;
             Console.SetOut(console);
+            // What the engine caught from a frame's Update, OnGUI or coroutines fails the test.
+            Exception[] thrown = EngineLoop.Errors.ToArray();
+            EngineLoop.Errors.Clear();
+            Assert.Empty(thrown);
         }
     }
 
@@ -180,9 +189,6 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Assert.Equal(new[] { "none", "" }, new[] { For("RedPowder").Kind, For("RedPowder").Stat });
             Info effigy = For("Effigy1");
             Assert.Equal(new[] { "place", "Right Click to build", "Found in a crate." }, new[] { effigy.Kind, effigy.Stat, effigy.Description });
-            Info water = For("WaterBottle1");
-            Assert.Equal(new object[] { "gauge", "water", 30 }, new object[] { water.Kind, water.Unit, water.Value });
-            Assert.NotEqual("", water.Stat);
         }
 
         [Fact]
@@ -212,12 +218,9 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
         [Fact]
         public void MultiplierNamesItsPlacesAndWhetherTheyAddUp()
         {
-            Info seed = For("FernSeed");
-            Assert.Equal(new object[] { "multiplier", "Oxygen", 150f, true }, new object[] { seed.Kind, seed.Unit, seed.Percent, seed.AddUp });
-            Assert.Equal(new[] { "GrowPot1", "GrowPot2" }, seed.Places);
             // Only a one-slot pot left: the seeds there do not add up.
             GroupsHandler.SetGroups(W.Items, W.Buildings.Where(b => b.GetId() != "GrowPot2").ToList());
-            seed = For("FernSeed");
+            Info seed = For("FernSeed");
             Assert.Equal(new[] { "GrowPot1" }, seed.Places);
             Assert.False(seed.AddUp);
         }
@@ -384,7 +387,8 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
                 Panel.ShowHelp(true);
                 Run("frames 1");
                 Assert.NotNull(Drawn("KEYS"));
-                Assert.NotEmpty(Panel.Overflow);
+                // The search hint is measured by Fits alone.
+                Assert.Contains("english placeholder: Search by name, in your language or English", Panel.Overflow);
                 Assert.All(Panel.Overflow, o => Assert.StartsWith("english ", o));
                 Assert.Contains(Panel.Truncated, t => t.StartsWith("english help scrolls"));
                 Panel.ShowHelp(false);

@@ -41,8 +41,6 @@ namespace BepInEx.Configuration
         public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, ConfigDescription configDescription)
         {
             if (entries.TryGetValue((section, key), out ConfigEntryBase bound)) return (ConfigEntry<T>)bound;
-            if (typeof(T) != typeof(string) && typeof(T) != typeof(int) && typeof(T) != typeof(bool))
-                throw new ArgumentException("Type " + typeof(T) + " is not supported by the config system.");
             string stored = data.Sections.GetSectionData(section)?.Keys.GetKeyData(key)?.Value;
             ConfigEntry<T> entry = new ConfigEntry<T>(this, defaultValue, configDescription ?? new ConfigDescription(""), stored);
             entries.Add((section, key), entry);

@@ -6,7 +6,7 @@ using UnityEngine.InputSystem.Utilities;
 
 namespace UnityEngine.InputSystem
 {
-    public enum InputActionType { Value, Button, PassThrough }
+    public enum InputActionType { Button }
 
     public struct InputBinding
     {
@@ -20,8 +20,7 @@ namespace UnityEngine.InputSystem
     {
         private readonly List<InputBinding> list = new List<InputBinding>();
 
-        public InputAction(string name = null, InputActionType type = default, string binding = null,
-            string interactions = null, string processors = null, string expectedControlType = null)
+        public InputAction(string name = null, InputActionType type = default, string binding = null)
         {
             this.name = name;
             if (binding != null) AddBinding(binding);

@@ -1,7 +1,6 @@
 // Stand-in for Unity's Input System: controls (buttons, keys, sticks, the d-pad) and their paths.
 using System;
 using System.Collections.Generic;
-using System.Text;
 
 namespace UnityEngine.InputSystem
 {
@@ -10,16 +9,7 @@ namespace UnityEngine.InputSystem
         internal readonly List<InputControl> children = new List<InputControl>();
         internal InputControl parent;
 
-        protected InputControl()
-        {
-            // Unity names a layout after its control type: ButtonControl is "Button", Keyboard is "Keyboard".
-            string type = GetType().Name;
-            layout = type.EndsWith("Control") ? type.Substring(0, type.Length - 7) : type;
-        }
-
         public string name { get; internal set; }
-        public string displayName { get; internal set; }
-        public string layout { get; internal set; }
         public InputDevice device => this as InputDevice ?? parent?.device;
         public string path => (parent == null ? "" : parent.path) + "/" + name;
 
@@ -40,7 +30,6 @@ namespace UnityEngine.InputSystem
             T c = new T();
             c.parent = this;
             c.name = name;
-            c.displayName = Words(name);
             children.Add(c);
             return c;
         }
@@ -54,27 +43,13 @@ namespace UnityEngine.InputSystem
                 c.Collect(into);
             }
         }
-
-        // Unity shows a control under a spaced, capitalised name: "leftShoulder" reads "Left Shoulder".
-        private static string Words(string name)
-        {
-            StringBuilder sb = new StringBuilder();
-            foreach (char c in name)
-            {
-                if (char.IsUpper(c) && sb.Length > 0) sb.Append(' ');
-                sb.Append(sb.Length == 0 ? char.ToUpperInvariant(c) : c);
-            }
-            return sb.ToString();
-        }
     }
 
     public abstract class InputControl<TValue> : InputControl where TValue : struct
     {
         internal TValue value;
 
-        public TValue ReadValue() { return Current(); }
-
-        internal virtual TValue Current() { return value; }
+        public TValue ReadValue() { return value; }
     }
 }
 
@@ -95,22 +70,12 @@ namespace UnityEngine.InputSystem.Controls
         // Host: the button is down, or up, from the next update on.
         public void Hold(bool down) { wanted = down; }
 
-        internal override float Current() { return down ? 1f : 0f; }
+        internal void Apply() { Set(wanted); }
 
-        // A tap is a fresh press even on a button still down from the last tap: it went up and down between.
-        internal bool tapped;
-
-        internal void Apply()
+        internal void Set(bool now)
         {
-            Set(wanted, wanted && (!down || tapped));
-            tapped = false;
-        }
-        internal void Set(bool now) { Set(now, now && !down); }
-
-        internal void Set(bool now, bool went)
-        {
+            if (now && !down) downAt = InputSystem.updates;
             down = now;
-            if (went) downAt = InputSystem.updates;
         }
     }
 
@@ -139,14 +104,6 @@ namespace UnityEngine.InputSystem.Controls
             down = Add<ButtonControl>("down");
             left = Add<ButtonControl>("left");
             right = Add<ButtonControl>("right");
-        }
-
-        internal override Vector2 Current()
-        {
-            Vector2 v = new Vector2((right.isPressed ? 1f : 0f) - (left.isPressed ? 1f : 0f),
-                (up.isPressed ? 1f : 0f) - (down.isPressed ? 1f : 0f));
-            // Unity normalises a diagonal, so two buttons never read longer than one.
-            return v.x != 0f && v.y != 0f ? new Vector2(v.x * 0.70710677f, v.y * 0.70710677f) : v;
         }
     }
 }

@@ -13,6 +13,8 @@ namespace UnityEngine.InputSystem
             name = displayName = GetType().Name;
         }
 
+        public string displayName { get; }
+
         public ReadOnlyArray<InputControl> allControls
         {
             get
@@ -75,18 +77,18 @@ namespace UnityEngine.InputSystem
         public override void MakeCurrent() { current = this; }
         internal override void OnRemoved() { if (current == this) current = null; }
 
-        // Shift and anyKey follow the keys, so they are settled after them and ignore Hold.
+        // Shift and anyKey follow the keys, so they are settled after them and ignore Hold: anyKey is one
+        // button, down while any key is down.
         internal override void Apply()
         {
-            bool any = false, went = false;
+            bool any = false;
             foreach (KeyControl k in keys)
             {
                 k.Apply();
                 any |= k.isPressed;
-                went |= k.wasPressedThisFrame;
             }
             shiftKey.Set(Key("leftShift").isPressed || Key("rightShift").isPressed);
-            anyKey.Set(any, went);
+            anyKey.Set(any);
         }
     }
 
@@ -105,11 +107,7 @@ namespace UnityEngine.InputSystem
         public static Gamepad current { get; private set; }
 
         // Host: the pad's layout, e.g. "DualShock4GamepadHID" for a PlayStation pad.
-        public new string layout
-        {
-            get { return base.layout; }
-            set { base.layout = value; }
-        }
+        public string layout { get; set; } = "Gamepad";
 
         public DpadControl dpad { get; }
         public StickControl leftStick { get; }
@@ -173,7 +171,6 @@ namespace UnityEngine.InputSystem
             foreach (ButtonControl b in buttons)
             {
                 b.Hold(true);
-                b.tapped = true;
                 taps.Add(b);
             }
         }
@@ -213,7 +210,7 @@ namespace UnityEngine.InputSystem
         {
             if (string.Equals(d.name, layout, StringComparison.OrdinalIgnoreCase)) return true;
             // Digits are dropped so <DualShockGamepad> matches a DualShock4GamepadHID, which derives from it in Unity.
-            return d is Gamepad && NoDigits(d.layout).IndexOf(NoDigits(layout), StringComparison.OrdinalIgnoreCase) >= 0;
+            return d is Gamepad pad && NoDigits(pad.layout).IndexOf(NoDigits(layout), StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         private static string NoDigits(string s)

@@ -21,9 +21,9 @@ namespace SpaceCraft
 
         public enum EquipableType { None, Skin }
 
-        public enum GroupCategory { Misc, Machines, Storage, Furnitures }
+        public enum GroupCategory { Misc, Furnitures }
 
-        public enum UiType { None, Inventory, Crafting, Options, Pause }
+        public enum UiType { None, Inventory, Options }
     }
 
     // The host fills a group through its properties; the game's getters read them.

@@ -21,13 +21,12 @@ namespace SpaceCraft
         public void SetPlaced(bool isPlaced) { placed = isPlaced; }
     }
 
-    // Objects that come with the planet's scene rather than from the player.
+    // Objects that come with the planet's scene rather than from the player. Ids start again in each world, so
+    // the set belongs to the world's handler.
     public static class WorldObjectsIdHandler
     {
-        private static readonly HashSet<int> fromScene = new HashSet<int>();
-
-        public static void MarkFromScene(int id) { fromScene.Add(id); }
-        public static bool IsWorldObjectFromScene(int id) { return fromScene.Contains(id); }
+        public static void MarkFromScene(int id) { WorldObjectsHandler.Instance.fromScene.Add(id); }
+        public static bool IsWorldObjectFromScene(int id) { return WorldObjectsHandler.Instance?.fromScene.Contains(id) ?? false; }
     }
 
     public class WorldObjectsHandler : MonoBehaviour
@@ -35,6 +34,7 @@ namespace SpaceCraft
         public static WorldObjectsHandler Instance { get; private set; }
 
         private readonly Dictionary<int, WorldObject> objects = new Dictionary<int, WorldObject>();
+        internal readonly HashSet<int> fromScene = new HashSet<int>();
         // 0 answers "no object" to the callers, so ids start at 1.
         private int nextId = 1;
 
@@ -94,7 +94,10 @@ namespace SpaceCraft
 
         public Dictionary<int, Inventory> GetAllInventories() { return inventories; }
 
-        // A co-op client asks the host, whose answer arrives a frame later; the host and solo answer at once.
+        // A co-op client asks the host, whose answer comes back after a network round trip; the host and solo
+        // answer at once.
+        public const int RoundTripFrames = 6;
+
         public void AddItemToInventory(Group group, Inventory inventory, Action<bool, int> callback)
         {
             NetworkManager net = NetworkManager.Singleton;
@@ -104,7 +107,7 @@ namespace SpaceCraft
 
         private IEnumerator AddLater(Group group, Inventory inventory, Action<bool, int> callback)
         {
-            yield return null;
+            for (int i = 0; i < RoundTripFrames; i++) yield return null;
             Add(group, inventory, callback);
         }
 

@@ -6,25 +6,16 @@ namespace UnityEngine
 {
     public enum EventType
     {
-        MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6,
-        Repaint = 7, Layout = 8, Used = 12
+        MouseDown = 0, MouseUp = 1, KeyDown = 4, ScrollWheel = 6, Repaint = 7, Layout = 8, Used = 12
     }
 
-    public enum KeyCode
-    {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Delete = 127, KeypadEnter = 271,
-        UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, Insert = 277, Home = 278, End = 279,
-        PageUp = 280, PageDown = 281, F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12
-    }
+    public enum KeyCode { None = 0, Backspace = 8 }
 
-    public enum TextAnchor
-    {
-        UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight
-    }
+    public enum TextAnchor { UpperCenter, MiddleLeft, MiddleCenter }
 
-    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+    public enum ScaleMode { StretchToFill, ScaleToFit }
 
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+    public enum FontStyle { Normal, Bold }
 
     public class Event
     {
@@ -244,7 +235,7 @@ namespace UnityEngine
             foreach (Event e in events)
             {
                 // Only key events carry no mouse position.
-                if (e.type != EventType.KeyDown && e.type != EventType.KeyUp) { lastMouse = e.mousePosition; }
+                if (e.type != EventType.KeyDown) { lastMouse = e.mousePosition; }
                 Pass(e, drawAll);
             }
             Drawn = new List<DrawnControl>();

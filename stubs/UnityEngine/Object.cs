@@ -9,8 +9,6 @@ namespace UnityEngine
     {
         internal bool destroyed;
 
-        public string name { get; set; } = "";
-
         // Unity's rule: a destroyed object equals null and tests false.
         public static implicit operator bool(Object o) { return !(o is null) && !o.destroyed; }
 
@@ -33,7 +31,6 @@ namespace UnityEngine
             if (obj is GameObject go)
             {
                 foreach (Component c in go.components.ToArray()) Destroy(c);
-                foreach (Transform child in go.transform.children.ToArray()) Destroy(child.gameObject);
                 go.destroyed = true;
                 return;
             }
@@ -50,22 +47,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
 
-        public Transform transform => gameObject?.transform;
-
         public T GetComponent<T>() { return gameObject != null ? gameObject.GetComponent<T>() : default; }
-    }
-
-    public class Transform : Component
-    {
-        internal readonly List<Transform> children = new List<Transform>();
-        private Transform parent;
-
-        public void SetParent(Transform p)
-        {
-            parent?.children.Remove(this);
-            parent = p;
-            p?.children.Add(this);
-        }
     }
 
     public class Behaviour : Component { }
@@ -93,20 +75,14 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
 
-        public Transform transform { get; }
-
-        public GameObject(string name = "GameObject")
-        {
-            this.name = name;
-            transform = new Transform { gameObject = this, name = name };
-        }
+        // The name only labels the object in Unity's editor; nothing here reads it.
+        public GameObject(string name = "GameObject") { }
 
         // Makes the component and calls its Awake, as Unity does.
         public T AddComponent<T>() where T : Component, new()
         {
             T c = new T();
             c.gameObject = this;
-            c.name = name;
             components.Add(c);
             if (c is MonoBehaviour mb)
             {
@@ -123,17 +99,8 @@ namespace UnityEngine
             return default;
         }
 
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            T own = GetComponent<T>();
-            if (own != null) return own;
-            foreach (Transform child in transform.children)
-            {
-                T found = child.gameObject.GetComponentInChildren<T>(includeInactive);
-                if (found != null) return found;
-            }
-            return default;
-        }
+        // No object here has children, so only its own components are searched.
+        public T GetComponentInChildren<T>(bool includeInactive) { return GetComponent<T>(); }
     }
 
     public class MissingReferenceException : Exception

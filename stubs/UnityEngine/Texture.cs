@@ -1,6 +1,4 @@
-// Stand-in for the Unity engine: textures and sprites, kept as plain pixel arrays.
-using System;
-
+// Stand-in for the Unity engine: textures and sprites, sizes only: nothing here reads pixels back.
 namespace UnityEngine
 {
     public class Texture : Object
@@ -11,33 +9,17 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        private static Texture2D white;
-        private readonly Color[] pixels;
-
         public Texture2D(int width, int height)
         {
             this.width = width;
             this.height = height;
-            pixels = new Color[width * height];
         }
 
-        public static Texture2D whiteTexture
-        {
-            get
-            {
-                if (white == null)
-                {
-                    white = new Texture2D(1, 1);
-                    white.SetPixel(0, 0, Color.white);
-                }
-                return white;
-            }
-        }
+        public static Texture2D whiteTexture { get; } = new Texture2D(1, 1);
 
-        // Rows run bottom up, as in Unity.
-        public void SetPixel(int x, int y, Color c) { pixels[y * width + x] = c; }
+        public void SetPixel(int x, int y, Color c) { }
 
-        public void SetPixels(Color[] colors) { Array.Copy(colors, pixels, pixels.Length); }
+        public void SetPixels(Color[] colors) { }
 
         // Unity uploads the pixels to the graphics card here; there is none.
         public void Apply() { }
