@@ -116,8 +116,9 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Assert.NotNull(Drawn("Load a world first, then press F6."));
             Run("load", "window inventory", "key f6");
             Assert.NotNull(Drawn("Close the open window first, then press F6."));
-            // Groups the game has not given their icons yet: nothing to list.
-            Run("window none");
+            // Groups the game has not given their icons yet: nothing to list. The frames let the key check run
+            // first, so its first-run tip does not replace a refusal.
+            Run("window none", "frames 30");
             GroupsHandler.SetGroups(new List<GroupItem> { new GroupItem("Unloaded") }, null);
             Run("key f6");
             Assert.NotNull(Drawn("The game's item list isn't ready yet. Try again in a moment."));
@@ -125,7 +126,7 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Assert.DoesNotContain("Panel opened", Log);
 
             // A Fill the co-op host has not answered yet, then the game's window handler gone: no hold.
-            Run("load client", "key f6", "pad buttonNorth", "key f6", "key f6");
+            Run("load client", "frames 30", "key f6", "pad buttonNorth", "key f6", "key f6");
             Assert.NotNull(Drawn("Still adding: one moment."));
             UnityEngine.Object.Destroy(Host.World.Windows);
             Run("frames 30", "key f6");
