@@ -64,7 +64,12 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Console.SetOut(console);
             Environment.CurrentDirectory = wasFolder;
             Directory.Delete(folder, true);
-            // What the engine caught from a frame's Update, OnGUI or coroutines fails the test.
+            NoEngineErrors();
+        }
+
+        /// <summary>What the engine caught from a frame's Update, OnGUI or coroutines fails the test.</summary>
+        internal static void NoEngineErrors()
+        {
             Exception[] thrown = EngineLoop.Errors.ToArray();
             EngineLoop.Errors.Clear();
             Assert.Empty(thrown);

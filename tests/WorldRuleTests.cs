@@ -45,10 +45,7 @@ namespace CalviRio.PlanetCrafterSpawn.Tests
             Cursor.lockState = CursorLockMode.None;
             Cursor.visible = true;
             Console.SetOut(console);
-            // What the engine caught from a frame's Update, OnGUI or coroutines fails the test.
-            Exception[] thrown = EngineLoop.Errors.ToArray();
-            EngineLoop.Errors.Clear();
-            Assert.Empty(thrown);
+            HostTest.NoEngineErrors();
         }
     }
 

@@ -96,7 +96,7 @@ namespace SpaceCraft
 
         // A co-op client asks the host, whose answer comes back after a network round trip; the host and solo
         // answer at once.
-        public const int RoundTripFrames = 6;
+        private const int RoundTripFrames = 6;
 
         public void AddItemToInventory(Group group, Inventory inventory, Action<bool, int> callback)
         {
