@@ -13,6 +13,7 @@ namespace CalviRio.PlanetCrafterSpawn
         private readonly ConfigEntry<string> path;
         private readonly ManualLogSource log;
         private readonly string name;
+        private readonly EventHandler rebind;
         private UnityEngine.InputSystem.InputAction action;
         private bool logged;
 
@@ -21,8 +22,9 @@ namespace CalviRio.PlanetCrafterSpawn
             this.name = name;
             this.path = path;
             this.log = log;
-            // Every config change rebinds at once.
-            path.SettingChanged += (_, _) => Bind();
+            // Every config change rebinds at once, until Dispose lets go of the entry.
+            rebind = (_, _) => Bind();
+            path.SettingChanged += rebind;
             Bind();
         }
 
@@ -97,6 +99,7 @@ namespace CalviRio.PlanetCrafterSpawn
 
         public void Dispose()
         {
+            path.SettingChanged -= rebind;
             action?.Disable();
             action?.Dispose();
             action = null;
