@@ -251,13 +251,13 @@ namespace CalviRio.PlanetCrafterSpawn
             try
             {
                 // These are the ids of every object inside any inventory, whatever its group.
-                var worn = new HashSet<int>();
+                var heldIds = new HashSet<int>();
                 var all = InventoriesHandler.Instance?.GetAllInventories();
                 if (all != null)
                     foreach (var inv in all.Values)
                         if (inv != null)
                             foreach (var held in inv.GetInsideWorldObjects())
-                                if (held != null) worn.Add(held.GetId());
+                                if (held != null) heldIds.Add(held.GetId());
                 var objects = WorldObjectsHandler.Instance?.GetAllWorldObjects();
                 // Only world objects are checked, so without them the result is empty even when
                 // inventories were read.
@@ -267,8 +267,8 @@ namespace CalviRio.PlanetCrafterSpawn
                     var wo = kv.Value;
                     var group = wo?.GetGroup();
                     if (group == null || !groups.Contains(group)) continue;
-                    var worn1 = worn.Contains(wo.GetId());
-                    if (Decor.Counts(worn1, wo.GetIsPlaced(), WorldObjectsIdHandler.IsWorldObjectFromScene(wo.GetId())))
+                    var inInventory = heldIds.Contains(wo.GetId());
+                    if (Decor.Counts(inInventory, wo.GetIsPlaced(), WorldObjectsIdHandler.IsWorldObjectFromScene(wo.GetId())))
                         ids.Add(group.GetId());
                 }
             }

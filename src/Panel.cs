@@ -849,8 +849,8 @@ namespace CalviRio.PlanetCrafterSpawn
                 // even one word is too tall, the character cut below takes over.
                 for (int i = w.Length - 1; i >= 1; i--)
                 {
-                    string three = string.Join(" ", w, 0, i) + "…";
-                    if (st.CalcHeight(new GUIContent(three), width) <= height + 1) { cut = three; break; }
+                    string shorter = string.Join(" ", w, 0, i) + "…";
+                    if (st.CalcHeight(new GUIContent(shorter), width) <= height + 1) { cut = shorter; break; }
                 }
                 if (cut == "…")
                 {
@@ -992,8 +992,8 @@ namespace CalviRio.PlanetCrafterSpawn
             Theme t = Theme;
             t.Plate(d, Theme.Surface, t.Px(8));
             float dpad = t.Px(12);
-            ItemEntry sel = Selected;
-            if (sel == null)
+            ItemEntry item = Selected;
+            if (item == null)
             {
                 SelectedInfo = null;
                 GUI.Label(new Rect(d.x + dpad, d.y + dpad, d.width - dpad * 2, t.Px(20)),
@@ -1002,21 +1002,21 @@ namespace CalviRio.PlanetCrafterSpawn
             }
 
             float iSize = t.Px(44);
-            Theme.DrawSprite(new Rect(d.x + dpad, d.y + dpad, iSize, iSize), Catalog.Icon(sel));
+            Theme.DrawSprite(new Rect(d.x + dpad, d.y + dpad, iSize, iSize), Catalog.Icon(item));
             float tx = d.x + dpad + iSize + t.Px(12);
             float tw = d.xMax - dpad - tx;
             GUI.Label(new Rect(tx, d.y + dpad - t.Px(1), tw, t.Px(22)),
-                OneLine(sel.Name, t.TextStrong, tw, "name"), t.TextStrong);
+                OneLine(item.Name, t.TextStrong, tw, "name"), t.TextStrong);
             // The count in the backpack is read every frame, so it follows spawns as they land.
-            string have = L.T("detail.have", Catalog.CountIn(backpack, sel));
+            string have = L.T("detail.have", Catalog.CountIn(backpack, item));
             // The id is shown when the entry has no name of its own or when the name differs from
             // the id.
-            string idNote = sel.Unnamed ? "  ·  " + L.T("detail.unnamed", sel.Id)
-                : sel.Id != sel.Name ? "  ·  " + L.T("detail.id", sel.Id) : "";
+            string idNote = item.Unnamed ? "  ·  " + L.T("detail.unnamed", item.Id)
+                : item.Id != item.Name ? "  ·  " + L.T("detail.id", item.Id) : "";
             GUI.Label(new Rect(tx, d.y + dpad + t.Px(22), tw, t.Px(18)),
                 OneLine(have + idNote, t.Small, tw, "detail"), t.Small);
 
-            Info info = ItemInfo.For(sel, log);
+            Info info = ItemInfo.For(item, log);
             SelectedInfo = info;
             Rect infoRect = new Rect(d.x + dpad, d.y + dpad + iSize + t.Px(6), d.width - dpad * 2, InfoHeight());
             // Only what a keyboard player gets as text: the pad's own prompt letters sit on the
@@ -1025,7 +1025,7 @@ namespace CalviRio.PlanetCrafterSpawn
             float statH = string.IsNullOrEmpty(stat) ? 0f : t.Info.CalcHeight(new GUIContent(stat), infoRect.width);
             if (MeasureFit && e.type == EventType.Repaint && statH > infoRect.height + 1)
             {
-                Overflow.Add(L.Current + " info " + sel.Id + ": " + stat);
+                Overflow.Add(L.Current + " info " + item.Id + ": " + stat);
             }
             // The description takes what the stat line leaves over of the info area.
             float used = statH + (statH > 0f ? t.Px(2) : 0);
@@ -1035,14 +1035,14 @@ namespace CalviRio.PlanetCrafterSpawn
             // line.
             if (!string.IsNullOrEmpty(info.Description) && space >= helpStyle.lineHeight)
             {
-                string desc = Lines(info.Description, helpStyle, infoRect.width, space, sel.Id);
+                string desc = Lines(info.Description, helpStyle, infoRect.width, space, item.Id);
                 float descH = helpStyle.CalcHeight(new GUIContent(desc), infoRect.width);
                 GUI.Label(new Rect(infoRect.x, cur, infoRect.width, descH), desc, helpStyle);
                 cur += descH + t.Px(2);
             }
             else if (!string.IsNullOrEmpty(info.Description) && MeasureFit
                 && e.type == EventType.Repaint)
-            { Truncated.Add(L.Current + " description " + sel.Id + " (no room)"); }
+            { Truncated.Add(L.Current + " description " + item.Id + " (no room)"); }
             if (statH > 0f)
             {
                 GUI.Label(new Rect(infoRect.x, cur, infoRect.width, statH), stat, t.Info);
@@ -1130,13 +1130,13 @@ namespace CalviRio.PlanetCrafterSpawn
             string[] words = text.Split(' ');
             for (int i = words.Length - 1; i >= 1; i--)
             {
-                string three = string.Join(" ", words, 0, i) + "…";
-                if (st.CalcHeight(new GUIContent(three), width) <= height + 1) { return three; }
+                string shorter = string.Join(" ", words, 0, i) + "…";
+                if (st.CalcHeight(new GUIContent(shorter), width) <= height + 1) { return shorter; }
             }
             for (int i = text.Length - 1; i >= 1; i--)
             {
-                string two = text.Substring(0, i) + "…";
-                if (st.CalcHeight(new GUIContent(two), width) <= height + 1) { return two; }
+                string shorter = text.Substring(0, i) + "…";
+                if (st.CalcHeight(new GUIContent(shorter), width) <= height + 1) { return shorter; }
             }
             return "…";
         }

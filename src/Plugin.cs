@@ -121,10 +121,10 @@ namespace CalviRio.PlanetCrafterSpawn
                 Notice(blocked ?? L.T("spawn.notInWorld", KeyLabel), 5f, true);
                 return;
             }
-            string clash = Spawner.Blocked();
-            if (clash != null)
+            string reason = Spawner.Blocked();
+            if (reason != null)
             {
-                Notice(L.T(clash, KeyLabel), 5f, true);
+                Notice(L.T(reason, KeyLabel), 5f, true);
                 return;
             }
             Inventory backpack = null;
@@ -236,19 +236,19 @@ namespace CalviRio.PlanetCrafterSpawn
             try
             {
                 // The player's input map and the controller handler's, each taken once.
-                List<InputActionAsset> maps = new List<InputActionAsset>();
+                List<InputActionAsset> assets = new List<InputActionAsset>();
                 PlayerMainController player = Managers.GetManager<PlayersManager>()?.GetActivePlayerController();
                 PlayerInputDispatcher inputs = player != null ? player.GetComponent<PlayerInputDispatcher>() : null;
-                if (inputs != null && inputs.inputMap != null) maps.Add(inputs.inputMap);
+                if (inputs != null && inputs.inputMap != null) assets.Add(inputs.inputMap);
                 WindowsGamepadHandler pad = InputHold.SafeManager<WindowsGamepadHandler>();
                 // The two handlers can share one asset, and it is walked only once.
-                if (pad != null && pad.InputMap != null && !maps.Contains(pad.InputMap)) maps.Add(pad.InputMap);
-                foreach (InputActionAsset map in maps)
-                    foreach (InputActionMap mapOfActions in map.actionMaps)
-                        foreach (InputAction action in mapOfActions.actions)
+                if (pad != null && pad.InputMap != null && !assets.Contains(pad.InputMap)) assets.Add(pad.InputMap);
+                foreach (InputActionAsset asset in assets)
+                    foreach (InputActionMap map in asset.actionMaps)
+                        foreach (InputAction action in map.actions)
                             foreach (InputBinding binding in action.bindings)
                                 if (!binding.isComposite)
-                                    list.Add(new GameBinding { Map = mapOfActions.name, Action = action.name, Path = binding.effectivePath ?? "" });
+                                    list.Add(new GameBinding { Map = map.name, Action = action.name, Path = binding.effectivePath ?? "" });
             }
             catch (Exception) { }
             // On an exception, the bindings gathered before it are returned.
@@ -288,8 +288,8 @@ namespace CalviRio.PlanetCrafterSpawn
         {
             get
             {
-                IList<string> again = Recent;
-                return again.Count > 0 ? again[0] : null;
+                IList<string> ids = Recent;
+                return ids.Count > 0 ? ids[0] : null;
             }
         }
 

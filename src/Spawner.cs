@@ -91,7 +91,7 @@ namespace CalviRio.PlanetCrafterSpawn
             while (!plan.Done)
             {
                 int batch;
-                int size;
+                int first;
                 try
                 {
                     // The plan sizes each batch from the backpack's capacity and its current item
@@ -109,10 +109,10 @@ namespace CalviRio.PlanetCrafterSpawn
                 Answers got = new Answers();
                 // Call indices continue from the count already added, so a set's pieces follow on
                 // across batches.
-                size = plan.Added;
+                first = plan.Added;
                 for (int i = 0; i < batch; i++)
                 {
-                    try { InventoriesHandler.Instance.AddItemToInventory(groupAt(size + i), backpack, got.Take); }
+                    try { InventoriesHandler.Instance.AddItemToInventory(groupAt(first + i), backpack, got.Take); }
                     catch (System.Exception failure)
                     {
                         log.LogWarning("AddItemToInventory threw: " + failure.GetType().Name + ": " + failure.Message);
