@@ -37,7 +37,7 @@ namespace CalviRio.PlanetCrafterSpawn
             foreach (var g in game)
             {
                 // Only bindings in the player movement map can clash.
-                if (g.Map != "PlayerMovable") continue;
+                if (g.Map != KeyCheck.PlayMap) continue;
                 // A single-key chord clashes even with a harmless action.
                 if (parts.Count > 1 && Harmless.Contains(g.Action)) continue;
                 foreach (var part in parts)

@@ -111,7 +111,7 @@ namespace CalviRio.PlanetCrafterSpawn
             var convert = L.T("info.fuse", label, Percent(percent));
             // With no tiers, only the conversion sentence is returned.
             if (tiers == null || tiers.Count == 0) return convert;
-            var tiersText = new System.Collections.Generic.List<string>();
+            var tiersText = new List<string>();
             foreach (var t in tiers)
                 tiersText.Add(L.T("info.fuseTier", t.Machines, Percent(t.Range), t.Name));
             return Join(convert, L.T("info.fuseReach", string.Join(" · ", tiersText.ToArray())));

@@ -158,11 +158,10 @@ namespace CalviRio.PlanetCrafterSpawn
         // read every time and picks the chip's line.
         static Info Now(Info info)
         {
-            if (info.Kind != "chip" || info.TargetGroup as Group == null)
+            if (info.Kind != "chip" || info.TargetGroup is not Group t)
             {
                 return info;
             }
-            Group t = (Group)info.TargetGroup;
             bool unlocked = false;
             try
             {
@@ -466,7 +465,7 @@ namespace CalviRio.PlanetCrafterSpawn
                 {
                     // Buildings of this unit are never added; any other named building whose
                     // filter lists the item is.
-                    if (b.HasUnit && b.Unit == unit ? false : Named(b) && Explicitly(b, item))
+                    if (!(b.HasUnit && b.Unit == unit) && Named(b) && Explicitly(b, item))
                     {
                         info.Elsewhere.Add(b.Id);
                     }

@@ -113,8 +113,8 @@ internal sealed class PadInput
         }
         var left = pad.leftStick.ReadValue();
         var right = pad.rightStick.ReadValue();
-        // Same 0.55 as Dead, but on stick magnitude rather than per axis, so diagonals count.
-        return left.sqrMagnitude > 0.55f * 0.55f || right.sqrMagnitude > 0.55f * 0.55f;
+        // The same dead zone as Dead, but on stick magnitude rather than per axis, so diagonals count.
+        return left.sqrMagnitude > Dead * Dead || right.sqrMagnitude > Dead * Dead;
     }
 
     /// <summary>Catches the next press while rebinding. Escape cancels; anything else wins.</summary>
