@@ -1070,10 +1070,10 @@ namespace CalviRio.PlanetCrafterSpawn
             // An empty box shows 1 on the button.
             string addLabel = L.T("btn.add", amountText.Length > 0 ? amountText : "1");
             float addW = Mathf.Max(t.Px(96), t.Primary.CalcSize(new GUIContent(addLabel)).x + t.Px(8));
-            // The check uses the widest amount, 999, so a report is made before a longer amount
+            // The check uses the widest amount, MaxAmount, so a report is made before a longer amount
             // pushes the last button past the edge.
             float needed = ax
-                + Mathf.Max(t.Px(96), t.Primary.CalcSize(new GUIContent(L.T("btn.add", "999"))).x
+                + Mathf.Max(t.Px(96), t.Primary.CalcSize(new GUIContent(L.T("btn.add", SpawnPlan.MaxAmount))).x
                     + t.Px(8)) + t.Px(8);
             if (GUI.Button(new Rect(ax, y, addW, t.ButtonH), addLabel, t.Primary))
             {
@@ -1097,7 +1097,7 @@ namespace CalviRio.PlanetCrafterSpawn
             // The gap after the last button is not counted against the width.
             if (MeasureFit && e.type == EventType.Repaint && needed - t.Px(6) > d.xMax - dpad)
             {
-                Overflow.Add(L.Current + " buttons: " + L.T("btn.add", "999") + " | "
+                Overflow.Add(L.Current + " buttons: " + L.T("btn.add", SpawnPlan.MaxAmount) + " | "
                     + L.T("btn.one") + " | " + L.T("btn.ten") + " | " + L.T("btn.fill"));
             }
             GUI.enabled = was;
