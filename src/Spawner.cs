@@ -91,7 +91,6 @@ namespace CalviRio.PlanetCrafterSpawn
             while (!plan.Done)
             {
                 int batch;
-                int first;
                 try
                 {
                     // The plan sizes each batch from the backpack's capacity and its current item
@@ -109,7 +108,7 @@ namespace CalviRio.PlanetCrafterSpawn
                 Answers got = new Answers();
                 // Call indices continue from the count already added, so a set's pieces follow on
                 // across batches.
-                first = plan.Added;
+                int first = plan.Added;
                 for (int i = 0; i < batch; i++)
                 {
                     try { InventoriesHandler.Instance.AddItemToInventory(groupAt(first + i), backpack, got.Take); }
